@@ -1,0 +1,11 @@
+namespace TelvoRix.Dto
+{
+    /// <summary>
+    /// Supplier issuing the quote.
+    /// </summary>
+    public enum Vendor
+    {
+        Impedance,
+        MatraCorp
+    }
+}
