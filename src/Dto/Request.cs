@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using IliosCore.Display.Dto;
+using PribenoCore.Display.Dto;
 
 namespace TelvoRix.Dto
 {

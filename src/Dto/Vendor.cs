@@ -6,6 +6,6 @@ namespace TelvoRix.Dto
     public enum Vendor
     {
         Impedance,
-        MatraCorp
+        EvsavelCorp
     }
 }

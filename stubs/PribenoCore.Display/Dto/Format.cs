@@ -1,0 +1,8 @@
+// Stand-in for the maker's Display core library, which cannot be had.
+namespace PribenoCore.Display.Dto
+{
+    public enum Format
+    {
+        Four_By_Three
+    }
+}
