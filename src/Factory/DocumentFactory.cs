@@ -82,9 +82,8 @@ namespace TelvoRix.Factory
             // each other.
             var ticks = DateTime.Now.Ticks;
 
-            // Checked only after the template lookup; a null number throws NullReferenceException
-            // instead of this message.
-            if (request.Number.Length == 0)
+            // Checked only after the template lookup.
+            if (string.IsNullOrEmpty(request.Number))
                 throw new Exception("quotation number is not defined!");
 
             var outputFilename = Path.Combine(outputDirectory, $"{request.Number}_{ticks}.docx");

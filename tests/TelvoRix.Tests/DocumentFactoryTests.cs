@@ -97,6 +97,8 @@ namespace TelvoRix.Tests
 
             request.Number = string.Empty;
             Assert.Equal("quotation number is not defined!", Assert.Throws<Exception>(() => DocumentFactory.Instance.GenerateDoc(request, 800, "Screen")).Message);
+            request.Number = null;
+            Assert.Equal("quotation number is not defined!", Assert.Throws<Exception>(() => DocumentFactory.Instance.GenerateDoc(request, 800, "Screen")).Message);
 
             DocumentFactory.Instance.SetTemplateDirectory(output.FullName);
             var error = Assert.Throws<FileNotFoundException>(() => DocumentFactory.Instance.GenerateDoc(FakeRequest.GetImpedanceFake(), 800, "Screen"));

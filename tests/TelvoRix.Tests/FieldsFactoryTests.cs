@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using PribenoCore.Display.Dto;
 using TelvoRix.Dto;
 using TelvoRix.Fake;
 using TelvoRix.Factory.Processing;
@@ -48,6 +50,47 @@ namespace TelvoRix.Tests
             {
                 FieldsFactory.Instance.SetTvaIndex(5.0);
             }
+        }
+
+        [Fact]
+        public void SpelledTotalCarriesRoundedCentsIntoEuros()
+        {
+            var request = FakeRequest.GetEvsavelCorpFake();
+            request.Products = new List<Product> { new Product { Name = "Box", Price = 999.9967, Quantity = 1 } };
+
+            var fields = FieldsFactory.Instance.GenerateFields(request, 0);
+
+            Assert.Equal("1,200.00", fields["quotation_ttc"]);
+            Assert.Equal("one thousand two hundred euros", fields["quotation_fully_spelled"]);
+        }
+
+        [Fact]
+        public void ModuleResolutionUsesThePitchOfEachDirection()
+        {
+            var request = FakeRequest.GetImpedanceFake();
+            request.Cabinet.PitchH = 2.5;
+            request.Cabinet.PitchV = 3.0;
+
+            var fields = FieldsFactory.Instance.GenerateFields(request, 800);
+
+            Assert.Equal("96", fields["cabinet_module_resolution_h"]);
+            Assert.Equal("80", fields["cabinet_module_resolution_v"]);
+        }
+
+        [Fact]
+        public void DiscountsArePercentagesOfCabinetsAndPreTaxTotal()
+        {
+            var request = FakeRequest.GetImpedanceFake();
+            request.Cabinet_Discount = 10;
+            request.Global_Discount = 5;
+
+            var fields = FieldsFactory.Instance.GenerateFields(request, 800);
+
+            Assert.Equal("28,800.00", fields["cabinet_total_price"]);
+            Assert.Equal("34,789.52", fields["quotation_ht"]);
+            Assert.Equal("6,957.90", fields["quotation_tva"]);
+            Assert.Equal("41,747.43", fields["quotation_ttc"]);
+            Assert.Equal("quarante et un mille sept cent quarante-sept euros et quarante-trois centimes", fields["quotation_fully_spelled"]);
         }
     }
 }

@@ -79,10 +79,10 @@ namespace TelvoRix.Factory.Processing
             params_.Add("cabinet_module_width", boardWidth.ToString());
             params_.Add("cabinet_module_height", boardHeight.ToString());
 
-            // LEDs per board side: 240 mm / 1.93 mm = 124.35, rounded to 124. The horizontal pitch
-            // serves both directions.
+            // LEDs per board side: 240 mm / 1.93 mm = 124.35, rounded to 124, each direction with
+            // its own pitch.
             var moduleResolutionH = Math.Round(boardWidth / pitchH);
-            var moduleResolutionV = Math.Round(boardHeight / pitchH);
+            var moduleResolutionV = Math.Round(boardHeight / request.Cabinet.PitchV);
 
             params_.Add("cabinet_module_resolution_h", moduleResolutionH.ToString());
             params_.Add("cabinet_module_resolution_v", moduleResolutionV.ToString());
@@ -210,8 +210,8 @@ namespace TelvoRix.Factory.Processing
 
             params_.Add("screen_recommended_distance", DistanceTools.GetDistance(screeAreaMeters, pitchH));
 
-            // Cabinet_Discount and Global_Discount are never applied in this total.
-            var cabinet_total = cabinetCount * request.Cabinet.CabinetPrice;
+            // Cabinet_Discount is a percentage taken off the cabinets' total.
+            var cabinet_total = cabinetCount * request.Cabinet.CabinetPrice * (1 - request.Cabinet_Discount / 100);
 
             params_.Add("cabinet_name", $"Cabinets Omega {CabinetTools.OmegaName(request.Cabinet)}");
             params_.Add("cabinet_description", $"Pitch {request.Cabinet.PitchH} mm");
@@ -241,8 +241,8 @@ namespace TelvoRix.Factory.Processing
             params_.Add("quotation_job_title", request.Author_Job_Title);
             params_.Add("quotation_description", request.Description);
 
-            // values
-            var ht = total;
+            // values; Global_Discount is a percentage taken off the pre-tax total.
+            var ht = total * (1 - request.Global_Discount / 100);
             // With divisor 5, 12000 pre-tax gives 2400 tax and 14400 total.
             var tva = ht / tvaIndex;
             var ttc = ht + tva;
@@ -251,11 +251,12 @@ namespace TelvoRix.Factory.Processing
             params_.Add("quotation_tva", $"{tva:N}");
             params_.Add("quotation_ttc", $"{ttc:N}");
 
-            // Splits the total into whole euros and cents: 14400.55 gives 14400 and 55.
-            var intValue = Math.Truncate(ttc);
+            // Splits the total, rounded to cents as quotation_ttc shows it, into whole euros and
+            // cents: 14400.55 gives 14400 and 55.
+            var roundedTtc = Math.Round(ttc, 2, MidpointRounding.AwayFromZero);
+            var intValue = Math.Truncate(roundedTtc);
             var intWords = intValue.i32().ToWords(cultureInfo);
-            var decValue = ttc - intValue;
-            // Cents are rounded, so .995 becomes 100 and reads as "one hundred" cents.
+            var decValue = roundedTtc - intValue;
             var decWords = Math.Round(decValue * 100).i32().ToWords(cultureInfo);
 
             var and = I18n.Word(request.Vendor, "and");
