@@ -1,4 +1,5 @@
 using System.Linq;
+using DocumentFormat.OpenXml.Validation;
 using DocumentFormat.OpenXml.Wordprocessing;
 using TelvoRix.Dto;
 using TelvoRix.Factory;
@@ -47,6 +48,7 @@ namespace TelvoRix.Tests
             Assert.Equal(new[] { string.Empty, "BoxAluminium box", "3", "19.99 €", "59.97 €", string.Empty }, row.Elements<TableCell>().Select(c => c.InnerText));
             Assert.Equal(500U, row.Descendants<TableRowHeight>().Single().Val.Value);
             Assert.Equal(BorderValues.None, table.GetFirstChild<TableProperties>().TableBorders.TopBorder.Val.Value);
+            Assert.Empty(new OpenXmlValidator().Validate(table.GetFirstChild<TableProperties>()));
         }
 
         [Fact]

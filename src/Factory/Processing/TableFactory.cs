@@ -33,11 +33,9 @@ namespace TelvoRix.Factory.Processing
         public static void SetTableStyle(Table table)
         {
             // Create and add default table properties.
+            // Vertical alignment is a cell property, so the cells set it in their own properties.
             var tableProperties = new TableProperties();
-            // This vertical alignment is placed inside table properties, while the cells set their
-            // own alignment in their cell properties.
-            tableProperties.Append(new TableCellVerticalAlignment { Val = TableVerticalAlignmentValues.Center });
-            
+
             // Create and set font defaults.
             var runFont = new RunFonts() { Ascii = "Roboto", HighAnsi = "Roboto" };
             // Word font sizes are in half-points, so 22 would mean 11 pt.
