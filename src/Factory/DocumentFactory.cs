@@ -89,13 +89,8 @@ namespace TelvoRix.Factory
             var outputFilename = Path.Combine(outputDirectory, $"{request.Number}_{ticks}.docx");
             var content = FormFiller.GetWordReport(templatePath, request, cabinet_price, screen);
 
-            // A write failure is swallowed and the path is still returned, so callers must check
-            // that the file exists.
-            try
-            {
-                File.WriteAllBytes(outputFilename, content);
-            }
-            catch (Exception) { }
+            // A write failure throws, so the returned path always names a written file.
+            File.WriteAllBytes(outputFilename, content);
 
             return outputFilename;
         }

@@ -100,6 +100,11 @@ namespace TelvoRix.Tests
             request.Number = null;
             Assert.Equal("quotation number is not defined!", Assert.Throws<Exception>(() => DocumentFactory.Instance.GenerateDoc(request, 800, "Screen")).Message);
 
+            var removed = output.CreateSubdirectory("removed");
+            DocumentFactory.Instance.SetOutputDirectory(removed.FullName);
+            removed.Delete();
+            Assert.Throws<DirectoryNotFoundException>(() => DocumentFactory.Instance.GenerateDoc(FakeRequest.GetImpedanceFake(), 800, "Screen"));
+
             DocumentFactory.Instance.SetTemplateDirectory(output.FullName);
             var error = Assert.Throws<FileNotFoundException>(() => DocumentFactory.Instance.GenerateDoc(FakeRequest.GetImpedanceFake(), 800, "Screen"));
             Assert.Contains(Path.Combine(output.FullName, "template_fr.docx"), error.Message);
