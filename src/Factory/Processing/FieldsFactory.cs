@@ -147,9 +147,9 @@ namespace TelvoRix.Factory.Processing
             params_.Add("screen_height", $"{screenHeightMeters:N}");
 
             // Rounded to two decimals before use, so screen power figures use the rounded area.
-            var screeAreaMeters = Math.Round((screenWidthMeters * screenHeightMeters), 2);
+            var screenAreaMeters = Math.Round((screenWidthMeters * screenHeightMeters), 2);
 
-            params_.Add("screen_area", $"{screeAreaMeters:N}");
+            params_.Add("screen_area", $"{screenAreaMeters:N}");
 
             // Metres to feet: 3.84 / 0.3048 = 12.60 ft.
             var screenWidthFeets = Math.Round(screenWidthMeters / 0.30480061, 2);
@@ -200,15 +200,15 @@ namespace TelvoRix.Factory.Processing
             params_.Add("screen_weight", $"{screenWeight_kg:N}");
 
             // W/m2 times m2 gives watts: 160 x 14.75 = 2360 W for the 8 x 5 sample.
-            var screenConsumption_Average = Math.Round(averageConsumption * screeAreaMeters);
-            var screenConsumption_Max = Math.Round(maxConsumption * screeAreaMeters);
+            var screenConsumption_Average = Math.Round(averageConsumption * screenAreaMeters);
+            var screenConsumption_Max = Math.Round(maxConsumption * screenAreaMeters);
 
             params_.Add("screen_consumption_avg", screenConsumption_Average.ToString());
             params_.Add("screen_consumption_max", screenConsumption_Max.ToString());
 
             params_.Add("screen_protection_grade", request.Cabinet.ProtectionLevel);
 
-            params_.Add("screen_recommended_distance", DistanceTools.GetDistance(screeAreaMeters, pitchH));
+            params_.Add("screen_recommended_distance", DistanceTools.GetDistance(screenAreaMeters, pitchH));
 
             // Cabinet_Discount is a percentage taken off the cabinets' total.
             var cabinet_total = cabinetCount * request.Cabinet.CabinetPrice * (1 - request.Cabinet_Discount / 100);
