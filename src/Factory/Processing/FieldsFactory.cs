@@ -138,11 +138,11 @@ namespace TelvoRix.Factory.Processing
             params_.Add("cabinet_omega_url", $"http://led.example/c{request.Cabinet.Id}");
 
             // Cabinets times millimetres over 1000 gives metres: 8 x 480 / 1000 = 3.84 m.
-            var screenWidthMeters = ((int)cabinetCount_H).f32() * width.f32() / 1000.0f;
+            var screenWidthMeters = cabinetCount_H.f32() * width.f32() / 1000.0f;
 
             params_.Add("screen_width", $"{screenWidthMeters:N}");
 
-            var screenHeightMeters = ((int)cabinetCount_V ).f32() * height.f32() / 1000.0f;
+            var screenHeightMeters = cabinetCount_V.f32() * height.f32() / 1000.0f;
 
             params_.Add("screen_height", $"{screenHeightMeters:N}");
 
