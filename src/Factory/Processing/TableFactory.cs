@@ -227,7 +227,7 @@ namespace TelvoRix.Factory.Processing
             // The line total is computed in double, so it can carry binary rounding noise; the "N"
             // format below rounds it to two decimals for display. For example, 3 × 19.99 gives
             // 59.97.
-            var totalPrice = Convert.ToDouble(quantity) * price;
+            var totalPrice = quantity * price;
 
             // The row holds six cells in a fixed order: an empty leading cell, the product, the
             // quantity, the unit price, the line total and an empty trailing cell. Callers
@@ -238,8 +238,8 @@ namespace TelvoRix.Factory.Processing
             // Formatting uses the current culture, so the decimal and group separators follow the
             // thread culture; "N" gives two decimals by default, e.g. 1234.5 becomes "1,234.50"
             // under en-US or "1.234,50" under nl-NL.
-            row.Append(AddCell($"{string.Format("{0:N}", price)} €"));
-            row.Append(AddCell($"{string.Format("{0:N}", totalPrice)} €"));
+            row.Append(AddCell($"{price:N} €"));
+            row.Append(AddCell($"{totalPrice:N} €"));
             row.Append(AddCell(string.Empty));
             
             return row;
