@@ -179,7 +179,7 @@ namespace TelvoRix.Factory.Processing
             params_.Add("screen_pixels", $"{screenPixels:# ### ### ### ### ###}");
 
             // Vertical over horizontal, rounded to two decimals before becoming a fraction; e.g.
-            // 1200 / 1920 = 0.63.
+            // 1200 / 1920 = 0.625 gives 0.62.
             var screenRatio = Math.Round((screenResolutionV.f32() / screenResolutionH.f32()), 2);
             var screenRatioFraction = new Fraction(screenRatio).ToString();
 
@@ -199,7 +199,7 @@ namespace TelvoRix.Factory.Processing
 
             params_.Add("screen_weight", $"{screenWeight_kg:N}");
 
-            // W/m2 times m2 gives watts: 160 x 14.75 = 2360 W for the 8 x 5 sample.
+            // W/m2 times m2 gives watts: 160 x 9.22 = 1475 W for the 8 x 5 sample.
             var screenConsumption_Average = Math.Round(averageConsumption * screenAreaMeters);
             var screenConsumption_Max = Math.Round(maxConsumption * screenAreaMeters);
 
