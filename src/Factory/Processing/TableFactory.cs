@@ -36,11 +36,6 @@ namespace TelvoRix.Factory.Processing
             // Vertical alignment is a cell property, so the cells set it in their own properties.
             var tableProperties = new TableProperties();
 
-            // Create and set font defaults.
-            var runFont = new RunFonts() { Ascii = "Roboto", HighAnsi = "Roboto" };
-            // Word font sizes are in half-points, so 22 would mean 11 pt.
-            var runText = new FontSize { Val = "22" };
-
             // Set table borders.
             var tableBorders = new TableBorders();
             tableBorders.TopBorder = new TopBorder { Val = BorderValues.None };
